@@ -1,0 +1,41 @@
+namespace DigitalSegmentWatch3.Properties;
+
+[global::System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+[global::System.Diagnostics.DebuggerNonUserCode]
+internal class Resources
+{
+	private static global::System.Resources.ResourceManager resourceMan;
+
+	private static global::System.Globalization.CultureInfo resourceCulture;
+
+	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+	internal static global::System.Resources.ResourceManager ResourceManager
+	{
+		get
+		{
+			if (resourceMan == null)
+			{
+				global::System.Resources.ResourceManager resourceManager = new global::System.Resources.ResourceManager("DigitalSegmentWatch3.Properties.Resources", typeof(Resources).Assembly);
+				resourceMan = resourceManager;
+			}
+			return resourceMan;
+		}
+	}
+
+	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+	internal static global::System.Globalization.CultureInfo Culture
+	{
+		get
+		{
+			return resourceCulture;
+		}
+		set
+		{
+			resourceCulture = value;
+		}
+	}
+
+	internal Resources()
+	{
+	}
+}
