@@ -405,8 +405,8 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 			TextAlignment = TextAlignment.Center
 		});
 		SegAllColors = new List<TextBlock>();
-		// Each GetAllColors call appends again to colors, colorsNames and colorsHEX. The
-		// constructor calls it twice, so those lists hold each parsed colour twice.
+		// GetAllColors refills colors, colorsNames and colorsHEX on each call, so both calls
+		// here build the same swatches.
 		SegAllColors = GetAllColors();
 		SegBackground = new List<TextBlock>();
 		SegBackground.Add(new TextBlock
@@ -478,6 +478,9 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 	private List<TextBlock> GetAllColors()
 	{
 		string[] array = global::System.Enum.GetNames(typeof(KnownColor));
+		colors.Clear();
+		colorsNames.Clear();
+		colorsHEX.Clear();
 		foreach (string name in array)
 		{
 			try
