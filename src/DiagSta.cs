@@ -1,5 +1,6 @@
 using DigitalSegmentWatch3;
 using System;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Media;
 
@@ -25,21 +26,33 @@ namespace DigitalSegmentWatch3
         }
 
         /// <summary>
-        /// Shows a message and returns null for any colour.
+        /// Returns the name of the Colors member that has this value, or the colour's own
+        /// "#AARRGGBB" text where no named colour has it, and shows the result.
         /// </summary>
         public static string ColoirToHTMLName(System.Windows.Media.Color color)
         {
-            MessageBox.Show("Цвет в имя");
-            return null;
+            string colorName = color.ToString();
+            foreach (PropertyInfo property in typeof(Colors).GetProperties(BindingFlags.Public | BindingFlags.Static))
+            {
+                if ((System.Windows.Media.Color)property.GetValue(null) == color)
+                {
+                    colorName = property.Name;
+                    break;
+                }
+            }
+            MessageBox.Show("Цвет в имя: " + colorName);
+            return colorName;
         }
 
         /// <summary>
-        /// Shows a message and returns DarkGreen for any name.
+        /// Returns the colour that the name stands for, as ColorConverter parses it, and shows the
+        /// name with the result.
         /// </summary>
         public static System.Windows.Media.Color HTMLNameToColor(string colorName)
         {
-            MessageBox.Show("Имя в цвет");
-            return Colors.DarkGreen;
+            System.Windows.Media.Color color = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(colorName);
+            MessageBox.Show("Имя в цвет: " + colorName + " " + color.ToString());
+            return color;
         }
 
     }
