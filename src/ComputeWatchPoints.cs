@@ -237,11 +237,12 @@ namespace DigitalSegmentWatch3
             S0S1YVal = wp.SegYSizeVal * k_S0S1YVal;
             MS_Y_Val = wp.SegYSizeVal * k_MS_Y_Val;
 
-            // Width is two hour digits, one stretch, one small digit and two hour-to-minute gaps.
+            // Width is two hour digits, one stretch, the hour-to-minute gap and two small digits
+            // with the gap between them.
             XWatchSize = wp.SegXSizeVal + 
                          wp.SegStretchVal + 
                          wp.SegXSizeVal + 
-                         H_MMSSVal + M0M1XVal + H_MMSSVal;
+                         H_MMSSVal + M0M1XVal + M0_M1Val + M0M1XVal;
             YWatchSize = wp.SegYSizeVal;
         }
 
