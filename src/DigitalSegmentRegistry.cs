@@ -24,15 +24,13 @@ namespace DigitalSegmentWatch3
         {
             // Открытие ключа для чтения без записи 
             RegistryKey regist = Registry.CurrentUser;
-            // Only the root key is closed when the subkey exists; the opened subkey itself is left
-            // open.
             RegistryKey subkey = regist.OpenSubKey(regKeyName, false);
 
             if (subkey is null)
                 return false;
             else
             {
-                regist.Close();
+                subkey.Close();
                 return true;
             }
         }
@@ -102,37 +100,38 @@ namespace DigitalSegmentWatch3
 
                 // элементы закруглений линий
                 string s4 = ReadDataHelper(subkey, "SegLineCapVal");
-                // Integers use int.Parse, so a missing or non-numeric value throws here, unlike
-                // the doubles which fall back to 0.
-                wp.SegLineCapVal = int.Parse(s4);
+                // Integers are parsed as doubles too, so a missing or non-numeric value falls back
+                // to 0 with a diagnostic.
+                wp.SegLineCapVal = (int)StringToDouble(s4, "SegLineCapVal");
 
                 // Индексы списка цветов и списка фонов цифровых часов
                 string s5 = ReadDataHelper(subkey, "ColorIndex");
-                wp.ColorIndex = int.Parse(s5);
+                wp.ColorIndex = (int)StringToDouble(s5, "ColorIndex");
 
                 string s6 = ReadDataHelper(subkey, "BackgroundIndex");
-                wp.BackgroundIndex = int.Parse(s6);
+                wp.BackgroundIndex = (int)StringToDouble(s6, "BackgroundIndex");
 
                 // Настройка типа часовых фоновых окон
                 string s7 = ReadDataHelper(subkey, "IsHHMM");
-                // StringToBool never returns null since TryParse always yields a value; on a parse
-                // failure this gives false.
-                wp.IsHHMM = StringToBool(s7, "IsHHMM").Value;
+                // StringToBool returns null on a parse failure, after its diagnostic; that gives
+                // false.
+                wp.IsHHMM = StringToBool(s7, "IsHHMM") ?? false;
 
                 string s8_2 = ReadDataHelper(subkey, "IsHHMMSS");
-                wp.IsHHMMSS = StringToBool(s8_2, "IsHHMMSS").Value;
+                wp.IsHHMMSS = StringToBool(s8_2, "IsHHMMSS") ?? false;
 
                 string s9 = ReadDataHelper(subkey, "IsArmyWatch");
-                wp.IsArmyWatch = StringToBool(s9, "IsArmyWatch").Value;
+                wp.IsArmyWatch = StringToBool(s9, "IsArmyWatch") ?? false;
+
+                subkey.Close();
             }
         }
 
         private string ReadDataHelper(RegistryKey dataKey,
             string dataName)
         {
-            // GetValue returns null for a missing value, so ToString throws before the null check
-            // below.
-            string sdata = dataKey.GetValue(dataName).ToString();
+            // GetValue returns null for a missing value.
+            string sdata = dataKey.GetValue(dataName)?.ToString();
 
             if (sdata != null)
             {
@@ -148,7 +147,7 @@ namespace DigitalSegmentWatch3
             {
                 if (IsDiagOut)
                 {
-                    DiagSta.PutDiag("Ошибка при чтении " + sdata);
+                    DiagSta.PutDiag("Ошибка при чтении " + dataName);
                 }
             }
             return sdata;
@@ -171,11 +170,11 @@ namespace DigitalSegmentWatch3
 
         private bool? StringToBool(string str, string name)
         {
-            bool? isBoolNull = bool.TryParse(str, out bool boolVal);
-            if (!isBoolNull.HasValue)
+            bool isBool = bool.TryParse(str, out bool boolVal);
+            if (!isBool)
             {
                 DiagSta.PutDiag(name + 
-                    " ошибка преобразования " + str + " в double");
+                    " ошибка преобразования " + str + " в bool");
                 return null;
             }
 
