@@ -1,4 +1,3 @@
-using DigitalSegmentWatch3;
 using System;
 using System.Reflection;
 using System.Windows;
@@ -14,9 +13,8 @@ namespace DigitalSegmentWatch3
         /// </summary>
         public static void PutDiag(string diagText)
         {
-            string StrNew = Environment.NewLine;
             MainWindow mainWindow = (MainWindow)Application.Current.MainWindow;
-            mainWindow.TB_Diag.AppendText(diagText + StrNew);
+            mainWindow.TB_Diag.AppendText(diagText + Environment.NewLine);
         }
 
         public static Brush GetBackground()
@@ -29,12 +27,12 @@ namespace DigitalSegmentWatch3
         /// Returns the name of the Colors member that has this value, or the colour's own
         /// "#AARRGGBB" text where no named colour has it, and shows the result.
         /// </summary>
-        public static string ColoirToHTMLName(System.Windows.Media.Color color)
+        public static string ColorToHTMLName(Color color)
         {
             string colorName = color.ToString();
             foreach (PropertyInfo property in typeof(Colors).GetProperties(BindingFlags.Public | BindingFlags.Static))
             {
-                if ((System.Windows.Media.Color)property.GetValue(null) == color)
+                if ((Color)property.GetValue(null) == color)
                 {
                     colorName = property.Name;
                     break;
@@ -48,9 +46,9 @@ namespace DigitalSegmentWatch3
         /// Returns the colour that the name stands for, as ColorConverter parses it, and shows the
         /// name with the result.
         /// </summary>
-        public static System.Windows.Media.Color HTMLNameToColor(string colorName)
+        public static Color HTMLNameToColor(string colorName)
         {
-            System.Windows.Media.Color color = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(colorName);
+            Color color = (Color)ColorConverter.ConvertFromString(colorName);
             MessageBox.Show("Имя в цвет: " + colorName + " " + color.ToString());
             return color;
         }

@@ -155,7 +155,7 @@ namespace DigitalSegmentWatch3
 
         private void MI_ColorToName_Click(object sender, RoutedEventArgs e)
         {
-            DiagSta.ColoirToHTMLName(Colors.Red);
+            DiagSta.ColorToHTMLName(Colors.Red);
         }
 
         private void MI_NameToColor_Click(object sender, RoutedEventArgs e)
