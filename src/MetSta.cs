@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace DigitalSegmentWatch3
@@ -22,7 +23,7 @@ namespace DigitalSegmentWatch3
         /// <summary>
         /// Captured once at type load, so later screen size changes are not picked up.
         /// </summary>
-        public static double YScreenSize = YScreenSize = SystemParameters.PrimaryScreenHeight;
+        public static double YScreenSize = SystemParameters.PrimaryScreenHeight;
 
         // Проверяем действия с часами
         public static bool IsBlink = false;
@@ -34,7 +35,7 @@ namespace DigitalSegmentWatch3
         public static double ConvertDegreeToRadian(double degree)
         {
             // Multiplies by pi/180, e.g. 10 degrees gives about 0.1745 radians.
-            return 0.017453292519943295 * degree;
+            return Math.PI / 180 * degree;
         }
     }
 }
