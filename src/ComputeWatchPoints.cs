@@ -39,19 +39,19 @@ namespace DigitalSegmentWatch3
         private double k_M0_M1Val = MetSta.K_M0_M1Val;
         private double M0_M1Val;
 
-        double k_S0S1XVal = 0.4;
+        double k_S0S1XVal = MetSta.K_S0S1XVal;
         private double S0S1XVal;
 
-        double k_S0_S1Val = 0.4;
+        double k_S0_S1Val = MetSta.K_S0_S1Val;
         private double S0_S1Val;
 
-        double k_M0M1YVal = 0.4;
+        double k_M0M1YVal = MetSta.K_M0M1YVal;
         private double M0M1YVal;
 
-        double k_S0S1YVal = 0.4;
+        double k_S0S1YVal = MetSta.K_S0S1YVal;
         private double S0S1YVal;
 
-        double k_MS_Y_Val = 0.2;
+        double k_MS_Y_Val = MetSta.K_MS_Y_Val;
         private double MS_Y_Val;
 
         /// <summary>
