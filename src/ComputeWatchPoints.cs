@@ -119,19 +119,15 @@ namespace DigitalSegmentWatch3
             // A digit width plus stretch separates the two digits of a pair; colon and next pair
             // follow at one digit width each.
             XStartPoint += (wp.SegXSizeVal + wp.SegStretchVal); 
-            YStartPoint = YStartPoint;
             H1StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += wp.SegXSizeVal;
-            YStartPoint = YStartPoint;
             Col0StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += wp.SegXSizeVal;
-            YStartPoint = YStartPoint;
             M0StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += (wp.SegXSizeVal + wp.SegStretchVal);
-            YStartPoint = YStartPoint;
             M1StartPoint = new Point(XStartPoint, YStartPoint);
         }
 
@@ -174,31 +170,24 @@ namespace DigitalSegmentWatch3
             H0StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += (wp.SegXSizeVal + wp.SegStretchVal);   // Stretch - между "0" и "1" часов
-            YStartPoint = YStartPoint;
             H1StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += wp.SegXSizeVal;
-            YStartPoint = YStartPoint;
             Col0StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += wp.SegXSizeVal;
-            YStartPoint = YStartPoint;
             M0StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += (wp.SegXSizeVal + wp.SegStretchVal);
-            YStartPoint = YStartPoint;
             M1StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += wp.SegXSizeVal;
-            YStartPoint = YStartPoint;
             Col1StartPoint = new Point(XStartPoint, YStartPoint);
 
             XStartPoint += wp.SegXSizeVal;
-            YStartPoint = YStartPoint;
             S0StartPoint = new Point(XStartPoint, YStartPoint);
             
             XStartPoint += (wp.SegXSizeVal + wp.SegStretchVal);
-            YStartPoint = YStartPoint;
             S1StartPoint = new Point(XStartPoint, YStartPoint);
         }
 
@@ -257,7 +246,6 @@ namespace DigitalSegmentWatch3
 
 
             XStartPoint += (wp.SegXSizeVal + wp.SegStretchVal);
-            YStartPoint = YStartPoint;
             H1StartPoint = new Point(XStartPoint, YStartPoint);
 
             // Minutes sit above and seconds below this horizontal line, separated by MS_Y_Val,
@@ -270,7 +258,6 @@ namespace DigitalSegmentWatch3
 
 
             XStartPoint += (M0M1XVal + M0_M1Val);                                       // M1
-            YStartPoint = YStartPoint; 
             M1StartPoint = new Point(XStartPoint, YStartPoint);
 
 
@@ -281,7 +268,6 @@ namespace DigitalSegmentWatch3
 
 
             XStartPoint = M1StartPoint.X;                                               // S1
-            YStartPoint = YStartPoint;
             S1StartPoint = new Point(XStartPoint, YStartPoint);
         }
 
