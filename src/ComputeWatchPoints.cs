@@ -282,61 +282,61 @@ namespace DigitalSegmentWatch3
         /// shift left by height times tan(angle), giving the slant. The order is fixed because
         /// DrawWatch reads points by index.
         /// </summary>
-        private void GetWatchElementPoints(List<Point> dIgit, Point StartPoint)
+        private void GetWatchElementPoints(List<Point> digit, Point StartPoint)
         { 
-            double segmentPointArmyAngle = MetSta.ConvertDegreeToRadian(wp.SegAngleVal);
+            double segmentAngle = MetSta.ConvertDegreeToRadian(wp.SegAngleVal);
 
-            dIgit.Add(StartPoint);  // dIgit0 X,Y = StartPoint: 11,11
+            digit.Add(StartPoint);  // digit0 X,Y = StartPoint: 11,11
 
             double x, y;
 
             x = StartPoint.X + wp.SegXSizeVal / 2;
             y = StartPoint.Y;
-            dIgit.Add(new Point(x, y));   // dIgit1 X,Y = 35,11
+            digit.Add(new Point(x, y));   // digit1 X,Y = 35,11
 
             x = StartPoint.X + wp.SegXSizeVal;
             y = StartPoint.Y;
-            dIgit.Add(new Point(x, y));   // dIgit2 X,Y = 59,11
+            digit.Add(new Point(x, y));   // digit2 X,Y = 59,11
 
-            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal / 2 * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal / 2 * Math.Tan(segmentAngle);
             y = StartPoint.Y + wp.SegYSizeVal / 2;
-            dIgit.Add(new Point(x, y));   // dIgit3 X,Y = 46,24
+            digit.Add(new Point(x, y));   // digit3 X,Y = 46,24
 
-            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentAngle);
             y = StartPoint.Y + wp.SegYSizeVal;
-            dIgit.Add(new Point(x, y));   // dIgit4 X,Y = 33,37
+            digit.Add(new Point(x, y));   // digit4 X,Y = 33,37
 
-            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentPointArmyAngle) - wp.SegXSizeVal / 2;
+            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentAngle) - wp.SegXSizeVal / 2;
             y = StartPoint.Y + wp.SegYSizeVal;
-            dIgit.Add(new Point(x, y));   // dIgit5 X,Y = 9,37
+            digit.Add(new Point(x, y));   // digit5 X,Y = 9,37
 
-            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentPointArmyAngle) - wp.SegXSizeVal;
+            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentAngle) - wp.SegXSizeVal;
             y = StartPoint.Y + wp.SegYSizeVal;
-            dIgit.Add(new Point(x, y));   // dIgit6 X,Y = -15,37
+            digit.Add(new Point(x, y));   // digit6 X,Y = -15,37
 
-            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal / 2 * Math.Tan(segmentPointArmyAngle) - wp.SegXSizeVal;
+            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal / 2 * Math.Tan(segmentAngle) - wp.SegXSizeVal;
             y = StartPoint.Y + wp.SegYSizeVal / 2;
-            dIgit.Add(new Point(x, y));   // dIgit7 X,Y = -14,24
+            digit.Add(new Point(x, y));   // digit7 X,Y = -14,24
 
 
 
-            x = StartPoint.X + wp.SegXSizeVal / 2 - wp.SegYSizeVal / 4 * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + wp.SegXSizeVal / 2 - wp.SegYSizeVal / 4 * Math.Tan(segmentAngle);
             y = StartPoint.Y + wp.SegYSizeVal / 4;
-            dIgit.Add(new Point(x, y));   // dIgit8 X,Y = 35,17
+            digit.Add(new Point(x, y));   // digit8 X,Y = 35,17
 
             // Each colon dot is a 1-unit diagonal stroke, so its visible size comes from the line
             // thickness and caps.
             x = x - 1;
             y = y + 1;
-            dIgit.Add(new Point(x, y));   // dIgit9 X,Y = 34,18
+            digit.Add(new Point(x, y));   // digit9 X,Y = 34,18
 
-            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentPointArmyAngle) - wp.SegXSizeVal / 2 + wp.SegYSizeVal / 4 * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + wp.SegXSizeVal - wp.SegYSizeVal * Math.Tan(segmentAngle) - wp.SegXSizeVal / 2 + wp.SegYSizeVal / 4 * Math.Tan(segmentAngle);
             y = StartPoint.Y + wp.SegYSizeVal - wp.SegYSizeVal / 4;
-            dIgit.Add(new Point(x, y));   // dIgit10 X,Y = 10,30
+            digit.Add(new Point(x, y));   // digit10 X,Y = 10,30
 
             x = x - 1;
             y = y + 1;
-            dIgit.Add(new Point(x, y));   // dIgit11 X,Y = 9,31
+            digit.Add(new Point(x, y));   // digit11 X,Y = 9,31
 
         }
 
@@ -344,59 +344,59 @@ namespace DigitalSegmentWatch3
         /// Same layout as above with cell size xVal by yVal in place of the segment size, used for
         /// the smaller army digits.
         /// </summary>
-        private void GetWatchElementPoints(List<Point> dIgit, Point StartPoint, double xVal, double yVal)
+        private void GetWatchElementPoints(List<Point> digit, Point StartPoint, double xVal, double yVal)
         {
-            double segmentPointArmyAngle = MetSta.ConvertDegreeToRadian(wp.SegAngleVal);
+            double segmentAngle = MetSta.ConvertDegreeToRadian(wp.SegAngleVal);
 
-            dIgit.Add(StartPoint);  // dIgit0 X,Y = StartPoint: 11,11
+            digit.Add(StartPoint);  // digit0 X,Y = StartPoint: 11,11
 
             double x, y;
 
             x = StartPoint.X + xVal / 2;
             y = StartPoint.Y;
-            dIgit.Add(new Point(x, y));   // dIgit1 X,Y = 35,11
+            digit.Add(new Point(x, y));   // digit1 X,Y = 35,11
 
             x = StartPoint.X + xVal;
             y = StartPoint.Y;
-            dIgit.Add(new Point(x, y));   // dIgit2 X,Y = 59,11
+            digit.Add(new Point(x, y));   // digit2 X,Y = 59,11
 
-            x = StartPoint.X + xVal - yVal / 2 * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + xVal - yVal / 2 * Math.Tan(segmentAngle);
             y = StartPoint.Y + yVal / 2;
-            dIgit.Add(new Point(x, y));   // dIgit3 X,Y = 46,24
+            digit.Add(new Point(x, y));   // digit3 X,Y = 46,24
 
-            x = StartPoint.X + xVal - yVal * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + xVal - yVal * Math.Tan(segmentAngle);
             y = StartPoint.Y + yVal;
-            dIgit.Add(new Point(x, y));   // dIgit4 X,Y = 33,37
+            digit.Add(new Point(x, y));   // digit4 X,Y = 33,37
 
-            x = StartPoint.X + xVal - yVal * Math.Tan(segmentPointArmyAngle) - xVal / 2;
+            x = StartPoint.X + xVal - yVal * Math.Tan(segmentAngle) - xVal / 2;
             y = StartPoint.Y + yVal;
-            dIgit.Add(new Point(x, y));   // dIgit5 X,Y = 9,37
+            digit.Add(new Point(x, y));   // digit5 X,Y = 9,37
 
-            x = StartPoint.X + xVal - yVal * Math.Tan(segmentPointArmyAngle) - xVal;
+            x = StartPoint.X + xVal - yVal * Math.Tan(segmentAngle) - xVal;
             y = StartPoint.Y + yVal;
-            dIgit.Add(new Point(x, y));   // dIgit6 X,Y = -15,37
+            digit.Add(new Point(x, y));   // digit6 X,Y = -15,37
 
-            x = StartPoint.X + xVal - yVal / 2 * Math.Tan(segmentPointArmyAngle) - xVal;
+            x = StartPoint.X + xVal - yVal / 2 * Math.Tan(segmentAngle) - xVal;
             y = StartPoint.Y + yVal / 2;
-            dIgit.Add(new Point(x, y));   // dIgit7 X,Y = -14,24
+            digit.Add(new Point(x, y));   // digit7 X,Y = -14,24
 
 
 
-            x = StartPoint.X + xVal / 2 - yVal / 4 * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + xVal / 2 - yVal / 4 * Math.Tan(segmentAngle);
             y = StartPoint.Y + yVal / 4;
-            dIgit.Add(new Point(x, y));   // dIgit8 X,Y = 35,17
+            digit.Add(new Point(x, y));   // digit8 X,Y = 35,17
 
             x = x - 1;
             y = y + 1;
-            dIgit.Add(new Point(x, y));   // dIgit9 X,Y = 34,18
+            digit.Add(new Point(x, y));   // digit9 X,Y = 34,18
 
-            x = StartPoint.X + xVal - yVal * Math.Tan(segmentPointArmyAngle) - xVal / 2 + yVal / 4 * Math.Tan(segmentPointArmyAngle);
+            x = StartPoint.X + xVal - yVal * Math.Tan(segmentAngle) - xVal / 2 + yVal / 4 * Math.Tan(segmentAngle);
             y = StartPoint.Y + yVal - yVal / 4;
-            dIgit.Add(new Point(x, y));   // dIgit10 X,Y = 10,30
+            digit.Add(new Point(x, y));   // digit10 X,Y = 10,30
 
             x = x - 1;
             y = y + 1;
-            dIgit.Add(new Point(x, y));   // dIgit11 X,Y = 9,31
+            digit.Add(new Point(x, y));   // digit11 X,Y = 9,31
 
         }
 
