@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -12,7 +13,7 @@ namespace DigitalSegmentWatch3;
 /// Bindable display settings. Every setter raises PropertyChanged even when the value is unchanged,
 /// so bound controls refresh on each assignment.
 /// </summary>
-public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
+public class WatchParam : INotifyPropertyChanged
 {
 	private bool isHHMM;
 
@@ -36,11 +37,11 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 
 	private int segLineCapVal;
 
-	private global::System.Windows.Media.Brush segColorVal;
+	private System.Windows.Media.Brush segColorVal;
 
 	private string colorVal;
 
-	private global::System.Windows.Media.Brush segBackgroundVal;
+	private System.Windows.Media.Brush segBackgroundVal;
 
 	private string backgroundVal;
 
@@ -193,7 +194,7 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		}
 	}
 
-	public global::System.Windows.Media.Brush SegColorVal
+	public System.Windows.Media.Brush SegColorVal
 	{
 		get
 		{
@@ -219,7 +220,7 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		}
 	}
 
-	public global::System.Windows.Media.Brush SegBackgroundVal
+	public System.Windows.Media.Brush SegBackgroundVal
 	{
 		get
 		{
@@ -304,13 +305,13 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 
 	public List<TextBlock> SegAllBackgrounds { get; set; }
 
-	public List<global::System.Windows.Media.Color> colors { get; set; }
+	public List<System.Windows.Media.Color> colors { get; set; }
 
 	public List<string> colorsNames { get; set; }
 
 	public List<string> colorsHEX { get; set; }
 
-	public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+	public event PropertyChangedEventHandler PropertyChanged;
 
 	/// <summary>
 	/// Setters pass their property name explicitly. A renamed property must have its string renamed
@@ -320,7 +321,7 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 	{
 		if (this.PropertyChanged != null)
 		{
-			this.PropertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(prop));
+			this.PropertyChanged(this, new PropertyChangedEventArgs(prop));
 		}
 	}
 
@@ -330,7 +331,7 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		// against list length.
 		ColorIndex = 136;
 		BackgroundIndex = 21;
-		colors = new List<global::System.Windows.Media.Color>();
+		colors = new List<System.Windows.Media.Color>();
 		colorsNames = new List<string>();
 		colorsHEX = new List<string>();
 		SegXSize = new List<double>();
@@ -355,16 +356,16 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.Black),
+			Background = new SolidColorBrush(Colors.Black),
 			Text = "Черный",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegColor.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Background = new SolidColorBrush(Colors.White),
 			Text = "Белый",
 			TextAlignment = TextAlignment.Center
 		});
@@ -372,36 +373,36 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.DarkBlue),
+			Background = new SolidColorBrush(Colors.DarkBlue),
 			Text = "Темно-синий",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegColor.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.DarkRed),
+			Background = new SolidColorBrush(Colors.DarkRed),
 			Text = "Темно-красный",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegColor.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.Blue),
+			Background = new SolidColorBrush(Colors.Blue),
 			Text = "Синий",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegColor.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.Red),
+			Background = new SolidColorBrush(Colors.Red),
 			Text = "Красный",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegAllColors = new List<TextBlock>();
@@ -413,16 +414,16 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.Black),
+			Background = new SolidColorBrush(Colors.Black),
 			Text = "Черный",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegBackground.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Background = new SolidColorBrush(Colors.White),
 			Text = "Белый",
 			TextAlignment = TextAlignment.Center
 		});
@@ -430,25 +431,25 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.DarkBlue),
+			Background = new SolidColorBrush(Colors.DarkBlue),
 			Text = "Темно-синий",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegBackground.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.Blue),
+			Background = new SolidColorBrush(Colors.Blue),
 			Text = "Синий",
-			Foreground = new SolidColorBrush(global::System.Windows.Media.Colors.White),
+			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
 		SegBackground.Add(new TextBlock
 		{
 			Width = 200.0,
 			Height = 30.0,
-			Background = new SolidColorBrush(global::System.Windows.Media.Colors.LightGreen),
+			Background = new SolidColorBrush(Colors.LightGreen),
 			Text = "Светло-зеленый",
 			TextAlignment = TextAlignment.Center
 		});
@@ -477,7 +478,7 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 	/// </summary>
 	private List<TextBlock> GetAllColors()
 	{
-		string[] array = global::System.Enum.GetNames(typeof(KnownColor));
+		string[] array = Enum.GetNames(typeof(KnownColor));
 		colors.Clear();
 		colorsNames.Clear();
 		colorsHEX.Clear();
@@ -487,7 +488,7 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 			{
 				// Names that ColorConverter rejects throw here and are skipped by the empty catch,
 				// so the lists may be shorter than the enum.
-				global::System.Windows.Media.Color color = (global::System.Windows.Media.Color)global::System.Windows.Media.ColorConverter.ConvertFromString(name);
+				System.Windows.Media.Color color = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(name);
 				string item = color.ToString();
 				string item2 = name;
 				colors.Add(color);
@@ -526,13 +527,13 @@ public class WatchParam : global::System.ComponentModel.INotifyPropertyChanged
 	/// 0.2126·R + 0.7152·G + 0.0722·B. For pure blue (0,0,255) that is about 18.4, below 127, so
 	/// the text is white.
 	/// </summary>
-	private global::System.Windows.Media.Color BlackOrWhite(int i)
+	private System.Windows.Media.Color BlackOrWhite(int i)
 	{
-		global::System.Drawing.Color color = ColorTranslator.FromHtml(colorsHEX[i]);
+		System.Drawing.Color color = ColorTranslator.FromHtml(colorsHEX[i]);
 		if ((double)color.R * 0.2126 + (double)color.G * 0.7152 + (double)color.B * 0.0722 < 127.0)
 		{
-			return global::System.Windows.Media.Colors.White;
+			return Colors.White;
 		}
-		return global::System.Windows.Media.Colors.Black;
+		return Colors.Black;
 	}
 }
