@@ -405,7 +405,6 @@ public class WatchParam : INotifyPropertyChanged
 			Foreground = new SolidColorBrush(Colors.White),
 			TextAlignment = TextAlignment.Center
 		});
-		SegAllColors = new List<TextBlock>();
 		// GetAllColors refills colors, colorsNames and colorsHEX on each call, so both calls
 		// here build the same swatches.
 		SegAllColors = GetAllColors();
@@ -453,7 +452,6 @@ public class WatchParam : INotifyPropertyChanged
 			Text = "Светло-зеленый",
 			TextAlignment = TextAlignment.Center
 		});
-		SegAllBackgrounds = new List<TextBlock>();
 		SegAllBackgrounds = GetAllColors();
 	}
 
@@ -478,22 +476,19 @@ public class WatchParam : INotifyPropertyChanged
 	/// </summary>
 	private List<TextBlock> GetAllColors()
 	{
-		string[] array = Enum.GetNames(typeof(KnownColor));
 		colors.Clear();
 		colorsNames.Clear();
 		colorsHEX.Clear();
-		foreach (string name in array)
+		foreach (string name in Enum.GetNames(typeof(KnownColor)))
 		{
 			try
 			{
 				// Names that ColorConverter rejects throw here and are skipped by the empty catch,
 				// so the lists may be shorter than the enum.
 				System.Windows.Media.Color color = (System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(name);
-				string item = color.ToString();
-				string item2 = name;
 				colors.Add(color);
-				colorsNames.Add(item2);
-				colorsHEX.Add(item);
+				colorsNames.Add(name);
+				colorsHEX.Add(color.ToString());
 			}
 			catch
 			{
@@ -506,7 +501,7 @@ public class WatchParam : INotifyPropertyChanged
 		// Starts at 1, so the first parsed colour gets no swatch and swatch k shows colour k+1.
 		for (int j = 1; j < colorsNames.Count; j++)
 		{
-			TextBlock item3 = new TextBlock
+			list.Add(new TextBlock
 			{
 				Width = 250.0,
 				Height = 30.0,
@@ -516,8 +511,7 @@ public class WatchParam : INotifyPropertyChanged
 				TextAlignment = TextAlignment.Center,
 				Background = new SolidColorBrush(colors[j]),
 				Foreground = new SolidColorBrush(BlackOrWhite(j))
-			};
-			list.Add(item3);
+			});
 		}
 		return list;
 	}
@@ -530,7 +524,7 @@ public class WatchParam : INotifyPropertyChanged
 	private System.Windows.Media.Color BlackOrWhite(int i)
 	{
 		System.Drawing.Color color = ColorTranslator.FromHtml(colorsHEX[i]);
-		if ((double)color.R * 0.2126 + (double)color.G * 0.7152 + (double)color.B * 0.0722 < 127.0)
+		if (color.R * 0.2126 + color.G * 0.7152 + color.B * 0.0722 < 127.0)
 		{
 			return Colors.White;
 		}
