@@ -35,8 +35,7 @@ namespace DigitalSegmentWatch3
             watchParam.SegLineCapVal = 2;           // Устанавливаем по умолчанию
             // The "F" pattern is the full date and long time in the current culture, shown until
             // the first tick replaces it.
-            string sss = DateTime.Now.ToString("F");
-            TBL_Info.Text = sss;
+            TBL_Info.Text = DateTime.Now.ToString("F");
         }
 
         private void MI_ExitKey_Click(object sender, RoutedEventArgs e)
@@ -103,7 +102,6 @@ namespace DigitalSegmentWatch3
         /// </summary>
         private void PutPoints(List<Point> listPoint, TextBox textBox, string pointName = "Noname")
         {
-            string s = string.Empty;
             if (listPoint.Count < 1)
             {
                 textBox.Text = "Нет точек";
@@ -137,18 +135,18 @@ namespace DigitalSegmentWatch3
 
                 // Fixed endpoints and thickness draw one test line; repeated clicks stack lines on
                 // the canvas until it is cleared.
-                System.Windows.Media.LineGeometry animatedLine = new System.Windows.Media.LineGeometry();
-                animatedLine.StartPoint = p0;      //  Точка p0 статическая
-                animatedLine.EndPoint = p1;
-                System.Windows.Shapes.Path animatedPath = new System.Windows.Shapes.Path();
-                animatedPath.Stroke = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Red);
-                animatedPath.StrokeThickness = 8;   //  LineThickness  ШИРИНА ЛИНИИ
-                animatedPath.Data = animatedLine;
-                CA_Main.Children.Add(animatedPath);
+                LineGeometry line = new LineGeometry();
+                line.StartPoint = p0;      //  Точка p0 статическая
+                line.EndPoint = p1;
+                Path linePath = new Path();
+                linePath.Stroke = new SolidColorBrush(Colors.Red);
+                linePath.StrokeThickness = 8;   //  LineThickness  ШИРИНА ЛИНИИ
+                linePath.Data = line;
+                CA_Main.Children.Add(linePath);
 
         }
 
-        private void MI_SomethingDiag_Click(object sender, RoutedEventArgs e)
+        private void MI_WindowBackground_Click(object sender, RoutedEventArgs e)
         {
             MessageBox.Show(GR_Main.Background.ToString());
         }
@@ -253,8 +251,7 @@ namespace DigitalSegmentWatch3
         /// </summary>
         private void Dt_Tick(object sender, EventArgs e)
         {
-            string sss = DateTime.Now.ToString("F");
-            TBL_Info.Text = sss;
+            TBL_Info.Text = DateTime.Now.ToString("F");
 
             ComputeWatchPoints computeWatchPoints = new ComputeWatchPoints();
             computeWatchPoints.wp = watchParam;
