@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using System;
-using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Media;
 
@@ -80,7 +79,7 @@ namespace DigitalSegmentWatch3
             else if (subkey != null)
             {
                 // The TestData value is read and echoed to diagnostics but not stored.
-                string s = ReadDataHelper(subkey, "TestData");
+                ReadDataHelper(subkey, "TestData");
 
                 // Параметры сегмента в пикселях
                 string s0 = ReadDataHelper(subkey, "SegXSizeVal");
